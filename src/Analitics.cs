@@ -25,7 +25,6 @@ public class Analitics : MonoBehaviour {
 		score = PlayerPrefs.GetInt("ScoreLevel");
 		dict.Add("levels", score );
 
-		AnalyticsResult cutsceneCompledResult = Analytics.CustomEvent("gameOver", dict);
 		AnalyticsResult customEventResult = Analytics.CustomEvent("gameOver", dict);
 	}
 }
