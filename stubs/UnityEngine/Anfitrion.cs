@@ -104,10 +104,7 @@ namespace UnityEngine {
 				pedida = null;
 				Abre(nombre);
 			}
-			Input.pulsadas.Clear();
-			Input.sueltas.Clear();
-			Input.botones.Clear();
-			Input.touches = new Touch[0];
+			LimpiaEntrada();
 		}
 
 		// Todo a cero, con las preferencias borradas: para las pruebas.
@@ -119,6 +116,7 @@ namespace UnityEngine {
 			cuadros = 0;
 			pedida = null;
 			EscenaAbierta = null;
+			LimpiaEntrada();
 			PlayerPrefs.Borra();
 		}
 
@@ -179,7 +177,8 @@ namespace UnityEngine {
 			pedida = nombre;
 		}
 
-		internal static GameObject Clona(GameObject original, Vector3 posicion, Quaternion rotacion) {
+		// Quaternion sólo tiene la rotación nula: la copia queda sin girar.
+		internal static GameObject Clona(GameObject original, Vector3 posicion) {
 			Dictionary<object, object> copias = new Dictionary<object, object>();
 			Vector3 o = original.transform.position;
 			GameObject copia = Copia(original, new Vector3(posicion.x - o.x, posicion.y - o.y, posicion.z - o.z), copias);
@@ -233,6 +232,13 @@ namespace UnityEngine {
 			else if (obj is Component c)
 				c.gameObject.componentes.Remove(c);
 			rutinas.RemoveAll(r => !r.duenio.gameObject.enEscena || !r.duenio.gameObject.componentes.Contains(r.duenio));
+		}
+
+		private static void LimpiaEntrada() {
+			Input.pulsadas.Clear();
+			Input.sueltas.Clear();
+			Input.botones.Clear();
+			Input.touches = new Touch[0];
 		}
 
 		private static void Vacia() {

@@ -10,7 +10,7 @@ namespace UnityEngine {
 
 		// Copia el objeto con sus hijos, su etiqueta y los campos de sus componentes; la copia entra en la escena.
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) {
-			return Anfitrion.Clona((GameObject)original, position, rotation);
+			return Anfitrion.Clona((GameObject)original, position);
 		}
 
 		// Se quita al final del cuadro.
