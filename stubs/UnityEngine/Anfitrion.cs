@@ -62,10 +62,6 @@ namespace UnityEngine {
 			return go;
 		}
 
-		public static GameObject Busca(string nombre) {
-			return escena.Find(go => go.name == nombre);
-		}
-
 		// Entrada de este cuadro; se borra al acabarlo.
 		public static void Pulsa(string tecla) { Input.pulsadas.Add(tecla); }
 		public static void Suelta(string tecla) { Input.sueltas.Add(tecla); }
@@ -89,7 +85,7 @@ namespace UnityEngine {
 					Llama(mb, "Start", null);
 				}
 			foreach (MonoBehaviour mb in vivos)
-				if (Vivo(mb))
+				if (mb.iniciado && Vivo(mb))
 					Llama(mb, "Update", null);
 			foreach (Rutina r in rutinas.ToList())
 				if (r.cuadro < cuadros && r.hora <= tiempo + Margen && rutinas.Contains(r))
