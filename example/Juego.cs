@@ -36,7 +36,9 @@ public static class Juego {
 		});
 	}
 
+	// Cada partida empieza sin elecciones pendientes.
 	private static void DisponeJuego() {
+		elecciones.Clear();
 		Cerebro = new GameObject("cerebro").AddComponent<GameBrain>();
 		Rauden = new GameObject("rauden");
 		Rauden.AddComponent<Animator>();
