@@ -101,9 +101,11 @@ namespace UnityEngine {
 		// La cámara de un objeto activo con la etiqueta "MainCamera".
 		public static Camera main {
 			get {
-				foreach (GameObject go in Anfitrion.Objetos)
-					if (go.tag == "MainCamera" && go.activoEnJerarquia && go.GetComponent<Camera>() != null)
-						return go.GetComponent<Camera>();
+				foreach (GameObject go in Anfitrion.Objetos) {
+					Camera camara = go.GetComponent<Camera>();
+					if (go.tag == "MainCamera" && go.activoEnJerarquia && camara != null)
+						return camara;
+				}
 				return null;
 			}
 		}
