@@ -218,8 +218,9 @@ public class GameBrain : MonoBehaviour {
 		segundosText.text = "1";
 		}	
 		// At tick 80 the round goes on only if the sixth pick has just been made, which leaves
-		// conteo at 6. OpcionFX resets conteo to 0 after the sixth pick and jumps contador to 85,
-		// so usually this branch is reached only when picks are unfinished and time is up.
+		// conteo at 6. RetardoCartas resets conteo to 0 0.2 s after the sixth pick and jumps
+		// contador to 85, so usually this branch is reached only when picks are unfinished and
+		// time is up.
 		if(contador == 80 && bandera == xd){//0
 		bandera = false;
 		segundosText.text = "0";
@@ -249,6 +250,7 @@ public class GameBrain : MonoBehaviour {
 		manejadorSonidos.SendMessage("PlayFireSound1");
 		}
 		if(contador == 92 && bandera == xd && continua == xd){
+		bandera = false;
 		rauden.SendMessage("Protege");
 		}
 		if(contador == 97 && bandera == xd && continua == xd){
@@ -257,6 +259,7 @@ public class GameBrain : MonoBehaviour {
 		manejadorSonidos.SendMessage("PlayFireSound2");
 		}
 		if(contador == 99 && bandera == xd && continua == xd){
+		bandera = false;
 		rauden.SendMessage("Protege");
 		}
 		if(contador == 104 && bandera == xd && continua == xd){
@@ -265,6 +268,7 @@ public class GameBrain : MonoBehaviour {
 		manejadorSonidos.SendMessage("PlayFireSound3");
 		}
 		if(contador == 106 && bandera == xd && continua == xd){
+		bandera = false;
 		rauden.SendMessage("Protege");
 		}
 		if(contador == 111 && bandera == xd && continua == xd){
@@ -273,6 +277,7 @@ public class GameBrain : MonoBehaviour {
 		manejadorSonidos.SendMessage("PlayFireSound4");
 		}
 		if(contador == 113 && bandera == xd && continua == xd){
+		bandera = false;
 		rauden.SendMessage("Protege");
 		}
 		if(contador == 117 && bandera == xd && continua == xd){
@@ -281,6 +286,7 @@ public class GameBrain : MonoBehaviour {
 		manejadorSonidos.SendMessage("PlayFireSound5");
 		}
 		if(contador == 119 && bandera == xd && continua == xd){
+		bandera = false;
 		rauden.SendMessage("Protege");
 		}
 		if(contador == 124 && bandera == xd && continua == xd){
@@ -289,6 +295,7 @@ public class GameBrain : MonoBehaviour {
 		manejadorSonidos.SendMessage("PlayFireSound6");
 		}
 		if(contador == 126 && bandera == xd && continua == xd){
+		bandera = false;
 		rauden.SendMessage("Protege");
 		}
 		
@@ -620,8 +627,8 @@ public class GameBrain : MonoBehaviour {
 		cartasElegidas[4] = elegidoNum;
 		
 		break;
-		// After the sixth pick the buttons go away and the counter resets, so a later round starts
-		// filling from slot 1.
+		// After the sixth pick the buttons go away and RetardoCartas resets the counter, so a later
+		// round starts filling from slot 1.
 		case 6:
 		ChosenSlot6.gameObject.SetActive(true);
 		ChosenSlot6.transform.gameObject.GetComponent<SpriteRenderer>().sprite = Resources.Load(elegidoNum, typeof(Sprite)) as Sprite;
@@ -629,7 +636,6 @@ public class GameBrain : MonoBehaviour {
 		cartasElegidas[5] = elegidoNum;
 		EscondeBotonesCartas();
 		StartCoroutine(RetardoCartas());
-		conteo = 0;
 		break;
 		
 		}
@@ -679,11 +685,12 @@ public class GameBrain : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The 0.2 s wait lets the last chosen card show before jumping to tick 85, which skips the
-	/// rest of the countdown.
+	/// The 0.2 s wait lets the last chosen card show before resetting the pick counter and jumping
+	/// to tick 85, which skips the rest of the countdown.
 	/// </summary>
 	public IEnumerator RetardoCartas(){
 		yield return new WaitForSeconds(0.2f);
+		conteo = 0;
 		contador = 85;
 		continua = true;
 	}
@@ -696,7 +703,7 @@ public class GameBrain : MonoBehaviour {
 
 	/// <summary>
 	/// After all six match, the cards darken, the chosen slots clear, and the timeline restarts
-	/// from tick 0 with a new deal. The score carries over.
+	/// from tick 0 with a new deal, waiting again for six picks. The score carries over.
 	/// </summary>
 	public IEnumerator RetardoWin(){
 		EffectObject1.SendMessage("Oscurece", "o1");
@@ -710,5 +717,6 @@ public class GameBrain : MonoBehaviour {
 		contador = 0;
 		cont = 0;
 		bandera = true;
+		continua = false;
 	}
 }

@@ -36,9 +36,10 @@ public class RunnerCollisions : MonoBehaviour
 	public AudioClip OverSound;
 	
 	void DesactivaPoder(){
-		// Called back from RunnerControl when the power countdown reaches zero; subtracting 10
-		// brings a count of 10 back to 0 so the next ten diamonds arm the power again.
-		diamantes -= 10;
+		// Called back from RunnerControl when the power countdown reaches zero; the count drops
+		// to what is left over a multiple of ten (10 to 0, 13 to 3), so hazards cost lives again
+		// and the tenth diamond arms the power again.
+		diamantes %= 10;
 		diamantesText.text = ("DIAMONDS: " + diamantes);
 	}
 	

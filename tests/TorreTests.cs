@@ -146,6 +146,24 @@ public class TorreTests : Prueba {
 	}
 
 	[Fact]
+	public void DiezDiamantesMasConElPoderPuestoNoLoDejanPuestoAlAcabar() {
+		for (int i = 0; i < 10; i++)
+			Golpe("Diamante");
+		for (int i = 0; i < 10; i++) {
+			Golpe("Diamante");
+			Cuadros(1);
+			Golpe("Base");
+		}
+		Assert.False(esfera.activeSelf);
+		Assert.Equal("DIAMONDS: 0", diamantes.text);
+		Golpe("Bomba");
+		Assert.Equal("BONES: 2", vidas.text);
+		for (int i = 0; i < 10; i++)
+			Golpe("Diamante");
+		Assert.True(esfera.activeSelf);
+	}
+
+	[Fact]
 	public void LosGolpesQuitanVidasUnCorazonDaUnaYSinVidasTerminaLaPartida() {
 		Golpe("Bomba");
 		Assert.Equal("BONES: 2", vidas.text);
