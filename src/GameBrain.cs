@@ -64,8 +64,6 @@ public class GameBrain : MonoBehaviour {
 
 	// Update is called once per frame
 	public void Update () {
-		bool xd = true;
-		
 		// Every 0.2 s contador rises by one and bandera re-arms, so a step keyed to a tick number
 		// runs at most once per tick. Example: tick 40 is 8 s after the round starts.
 		cont += Time.deltaTime;
@@ -78,7 +76,7 @@ public class GameBrain : MonoBehaviour {
 		/****************************************************/
 		/*****************	CRANEO    **********************/
 		/****************************************************/
-		if(contador == 1 && bandera == xd){
+		if(contador == 1 && bandera){
 		bandera = false;
 		craneo.SendMessage("ActivaAnimacion");
 		CreaCartas();
@@ -90,85 +88,85 @@ public class GameBrain : MonoBehaviour {
 		/****************************************************/
 		/***************** 	Cartas    **********************/
 		/****************************************************/
-		if(contador == 2 && bandera == xd){
+		if(contador == 2 && bandera){
 			bandera = false;
 			EffectObject1.SendMessage("ActivaAnimacion");//CARTA1
 		}
-		if(contador == 3 && bandera == xd){
+		if(contador == 3 && bandera){
 			bandera = false;
 			EffectObject2.SendMessage("ActivaAnimacion");//CARTA2
 		}
-		if(contador == 4 && bandera == xd){
+		if(contador == 4 && bandera){
 			bandera = false;
 			EffectObject3.SendMessage("ActivaAnimacion");//CARTA3
 		}
-		if(contador == 5 && bandera == xd){
+		if(contador == 5 && bandera){
 			bandera = false;
 			EffectObject4.SendMessage("ActivaAnimacion");//CARTA4
 		}
-		if(contador == 6 && bandera == xd){
+		if(contador == 6 && bandera){
 			bandera = false;
 			EffectObject5.SendMessage("ActivaAnimacion");//CARTA5
 		}
-		if(contador == 7 && bandera == xd){
+		if(contador == 7 && bandera){
 			bandera = false;
 			EffectObject6.SendMessage("ActivaAnimacion");//CARTA6
 		}
-		if(contador == 8 && bandera == xd){
+		if(contador == 8 && bandera){
 			bandera = false;
 		}		
 		/****************************************************/
 		/***************** 	TiembLA   **********************/
 		/****************************************************/	
-		if(contador == 20 && bandera == xd){
+		if(contador == 20 && bandera){
 		bandera = false;
 		EffectObject1.SendMessage("Tiembla", "t1");
 		}
-		if(contador == 21 && bandera == xd){
+		if(contador == 21 && bandera){
 		bandera = false;
 		EffectObject2.SendMessage("Tiembla", "t2");
 		}
-		if(contador == 22 && bandera == xd){
+		if(contador == 22 && bandera){
 		bandera = false;
 		EffectObject3.SendMessage("Tiembla", "t3");	
 		}
-		if(contador == 23 && bandera == xd){
+		if(contador == 23 && bandera){
 		bandera = false;
 		EffectObject4.SendMessage("Tiembla", "t4");	
 		}
-		if(contador == 24 && bandera == xd){
+		if(contador == 24 && bandera){
 		bandera = false;
 		EffectObject5.SendMessage("Tiembla", "t5");	
 		}
-		if(contador == 28 && bandera == xd){
+		if(contador == 28 && bandera){
 		bandera = false;
 		EffectObject6.SendMessage("Tiembla", "t6");
 		}
 		/****************************************************/
 		/***************** Oscurecer    *********************/
 		/****************************************************/
-		if(contador == 29 && bandera == xd){
+		if(contador == 29 && bandera){
 		bandera = false;
 		EffectObject1.SendMessage("Oscurece", "o1");
 		craneo.SendMessage("Esconde");
 		}
-		if(contador == 30 && bandera == xd){
+		if(contador == 30 && bandera){
 		bandera = false;
 		EffectObject2.SendMessage("Oscurece", "o2");
 		}	
-		if(contador == 31 && bandera == xd){
+		if(contador == 31 && bandera){
 		bandera = false;
 		EffectObject3.SendMessage("Oscurece", "o3");
 		}	
-		if(contador == 32 && bandera == xd){
+		if(contador == 32 && bandera){
 		bandera = false;
 		EffectObject4.SendMessage("Oscurece", "o4");
 		}
-		if(contador == 33 && bandera == xd){
+		if(contador == 33 && bandera){
 		bandera = false;
 		EffectObject5.SendMessage("Oscurece", "o5");
 		}
-		if(contador == 34 && bandera == xd){
+		if(contador == 34 && bandera){
 		bandera = false;
 		EffectObject6.SendMessage("Oscurece", "o6");
 		MuestraBotonesCartas();
@@ -176,44 +174,44 @@ public class GameBrain : MonoBehaviour {
 		/******************************************************/
 		/**************** Tiempo de reaccion ******************/
 		/******************************************************/	
-		if(contador == 40 && bandera == xd){//10
+		if(contador == 40 && bandera){//10
 		bandera = false;
 		segundosText.gameObject.SetActive(true);
 		segundosText.text = "10";
 		}
-		if(contador == 44 && bandera == xd){//9
+		if(contador == 44 && bandera){//9
 		bandera = false;
 		segundosText.text = "9";
 		}	
-		if(contador == 48 && bandera == xd){//8
+		if(contador == 48 && bandera){//8
 		bandera = false;
 		segundosText.text = "8";
 		}	
-		if(contador == 52 && bandera == xd){//7
+		if(contador == 52 && bandera){//7
 		bandera = false;
 		segundosText.text = "7";
 		}
-		if(contador == 56 && bandera == xd){//6
+		if(contador == 56 && bandera){//6
 		bandera = false;
 		segundosText.text = "6";
 		}
-		if(contador == 60 && bandera == xd){//5
+		if(contador == 60 && bandera){//5
 		bandera = false;
 		segundosText.text = "5";
 		}
-		if(contador == 64 && bandera == xd){//4
+		if(contador == 64 && bandera){//4
 		bandera = false;
 		segundosText.text = "4";
 		}
-		if(contador == 68 && bandera == xd){//3
+		if(contador == 68 && bandera){//3
 		bandera = false;
 		segundosText.text = "3";
 		}
-		if(contador == 72 && bandera == xd){//2
+		if(contador == 72 && bandera){//2
 		bandera = false;
 		segundosText.text = "2";
 		}
-		if(contador == 76 && bandera == xd){//1
+		if(contador == 76 && bandera){//1
 		bandera = false;
 		segundosText.text = "1";
 		}	
@@ -221,7 +219,7 @@ public class GameBrain : MonoBehaviour {
 		// conteo at 6. RetardoCartas resets conteo to 0 0.2 s after the sixth pick and jumps
 		// contador to 85, so usually this branch is reached only when picks are unfinished and
 		// time is up.
-		if(contador == 80 && bandera == xd){//0
+		if(contador == 80 && bandera){//0
 		bandera = false;
 		segundosText.text = "0";
 		if(conteo == 6){
@@ -236,7 +234,7 @@ public class GameBrain : MonoBehaviour {
 		/******************************************************/
 		/*********** Start Juego Continua	 ******************/
 		/******************************************************/	
-		if(contador == 85 && bandera == xd && continua == xd){
+		if(contador == 85 && bandera && continua){
 		bandera = false;
 		EscondeBotonesCartas();
 		segundosText.gameObject.SetActive(false);
@@ -244,57 +242,57 @@ public class GameBrain : MonoBehaviour {
 		/******************************************************/
 		/************ FIRE 						***************/
 		/******************************************************/	
-		if(contador == 90 && bandera == xd && continua == xd){
+		if(contador == 90 && bandera && continua){
 		bandera = false;
 		EffectObject1.SendMessage("Dispara", "b1");
 		manejadorSonidos.SendMessage("PlayFireSound1");
 		}
-		if(contador == 92 && bandera == xd && continua == xd){
+		if(contador == 92 && bandera && continua){
 		bandera = false;
 		rauden.SendMessage("Protege");
 		}
-		if(contador == 97 && bandera == xd && continua == xd){
+		if(contador == 97 && bandera && continua){
 		bandera = false;
 		EffectObject2.SendMessage("Dispara", "b2");
 		manejadorSonidos.SendMessage("PlayFireSound2");
 		}
-		if(contador == 99 && bandera == xd && continua == xd){
+		if(contador == 99 && bandera && continua){
 		bandera = false;
 		rauden.SendMessage("Protege");
 		}
-		if(contador == 104 && bandera == xd && continua == xd){
+		if(contador == 104 && bandera && continua){
 		bandera = false;
 		EffectObject3.SendMessage("Dispara", "b3");
 		manejadorSonidos.SendMessage("PlayFireSound3");
 		}
-		if(contador == 106 && bandera == xd && continua == xd){
+		if(contador == 106 && bandera && continua){
 		bandera = false;
 		rauden.SendMessage("Protege");
 		}
-		if(contador == 111 && bandera == xd && continua == xd){
+		if(contador == 111 && bandera && continua){
 		bandera = false;
 		EffectObject4.SendMessage("Dispara", "b4");
 		manejadorSonidos.SendMessage("PlayFireSound4");
 		}
-		if(contador == 113 && bandera == xd && continua == xd){
+		if(contador == 113 && bandera && continua){
 		bandera = false;
 		rauden.SendMessage("Protege");
 		}
-		if(contador == 117 && bandera == xd && continua == xd){
+		if(contador == 117 && bandera && continua){
 		bandera = false;
 		EffectObject5.SendMessage("Dispara", "b5");
 		manejadorSonidos.SendMessage("PlayFireSound5");
 		}
-		if(contador == 119 && bandera == xd && continua == xd){
+		if(contador == 119 && bandera && continua){
 		bandera = false;
 		rauden.SendMessage("Protege");
 		}
-		if(contador == 124 && bandera == xd && continua == xd){
+		if(contador == 124 && bandera && continua){
 		bandera = false;
 		EffectObject6.SendMessage("Dispara", "b6");
 		manejadorSonidos.SendMessage("PlayFireSound6");
 		}
-		if(contador == 126 && bandera == xd && continua == xd){
+		if(contador == 126 && bandera && continua){
 		bandera = false;
 		rauden.SendMessage("Protege");
 		}

@@ -99,7 +99,7 @@ public class RunnerCollisions : MonoBehaviour
 		}
 		
 		// Elemento Spin.
-		if(colObj.gameObject.tag == "Spin" && !over==true){
+		if(colObj.gameObject.tag == "Spin" && !over){
 			newChispas = (GameObject)Instantiate(chispas, colObj.transform.position + new Vector3(0,0,0), Quaternion.identity);
 			Destroy(newChispas, 2);
 			if(diamantes<10){

@@ -89,9 +89,6 @@ public class RunnerControl : MonoBehaviour
 	
 	// MÈtodo que permite subir.
 	void Up(){
-		// Bolean true.
-		bool bt = true;
-		
 		// Condicionales sobre al gOver como true y banderaHit con respecto a false.
 		if(!(gOver) && banderaHit == false){
 			// One climb per landing: banderaHit blocks further Up calls until RecienteColision
@@ -146,7 +143,7 @@ public class RunnerControl : MonoBehaviour
 					newBase.SendMessage("Nivel",scoreLevel);
 					newBase.SendMessage("Inicia",banderaNoRepite);
 				}
-				else if(banderaNoRepite == bt){
+				else if(banderaNoRepite){
 					newBase = (GameObject)Instantiate(basePicos, new Vector3(0,19 + yDistance, 0), Quaternion.identity);
 					float y = padre.transform.eulerAngles.y;
 					Vector3 newRot = newBase.transform.eulerAngles;
@@ -172,7 +169,7 @@ public class RunnerControl : MonoBehaviour
 				}
 			}
 			
-			if(poder == bt){
+			if(poder){
 				conteoDiamantes--;
 				if(conteoDiamantes == 0){
 					poder = false;
@@ -220,10 +217,8 @@ public class RunnerControl : MonoBehaviour
 	{
 		// While power is on Up is attempted every frame, so climbing is automatic and input is
 		// ignored.
-		bool j = true;
-		
 		// Si el poder se desactiva regresa al modo puro con el marcador cambiado con respecto a su estado.
-		if(poder == j){
+		if(poder){
 			Up();
 		}else{
 			
