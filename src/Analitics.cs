@@ -25,6 +25,6 @@ public class Analitics : MonoBehaviour {
 		score = PlayerPrefs.GetInt("ScoreLevel");
 		dict.Add("levels", score );
 
-		AnalyticsResult customEventResult = Analytics.CustomEvent("gameOver", dict);
+		Analytics.CustomEvent("gameOver", dict);
 	}
 }

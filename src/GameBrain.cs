@@ -353,7 +353,7 @@ public class GameBrain : MonoBehaviour {
 		for (i = 0 ; i <= 5; i++) {		
 			// Random.Range with int arguments excludes the maximum, so only indices 0 to 23 ("A"
 			// to "Y") are drawn. Digits and "Z" never appear.
-			randomNum = Mathf.RoundToInt(Random.Range(0,24));
+			randomNum = Random.Range(0,24);
 			guardaCartas[i] = randomNum;
 			cartas[i] = opcionesCartas[guardaCartas[i]];//ASIGNA LOS NUMEROS ALAITORIOS AL ARRAY	
 		}
@@ -402,7 +402,7 @@ public class GameBrain : MonoBehaviour {
 		OptionButton8.gameObject.SetActive(true);
 		
 		// The int overload gives 0 to 14, so the layout for 15 is never chosen.
-		randomNum = Mathf.RoundToInt(Random.Range(0,15));
+		randomNum = Random.Range(0,15);
 			
 		if(randomNum == 0){
 		buttonCards[0] = cartas[0];

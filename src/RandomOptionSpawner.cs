@@ -21,7 +21,7 @@ public class RandomOptionSpawner : MonoBehaviour {
 	/// times as often as each of the others. Every case sets the "meme" tag.
 	/// </summary>
 	public void GeneraOpciones () {
-	objetosAleatorios = Mathf.RoundToInt(Random.Range(0,5));	
+	objetosAleatorios = Random.Range(0,5);	
 
 		switch(objetosAleatorios){
 

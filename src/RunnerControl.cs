@@ -118,7 +118,7 @@ public class RunnerControl : MonoBehaviour
 				banderaNoRepite = false;
 			
 			// El rango de 1 a 10 es establecido para la probabilidad de que la plataforma base,base y cambia de posicion, base picos y cambia de posici√≥n o baseWorny y cambia de posicion
-			randomNumber = Mathf.RoundToInt(Random.Range(1,10));
+			randomNumber = Random.Range(1,10);
 			
 			// The first climb after power starts spawns a Rayo base instead of a random one.
 			if(conteoDiamantes == 10){

@@ -46,12 +46,6 @@ namespace UnityEngine {
 		public static Quaternion identity => new Quaternion();
 	}
 
-	public static class Mathf {
-		public static int RoundToInt(float f) {
-			return (int)Math.Round(f);
-		}
-	}
-
 	public static class Random {
 		private static readonly System.Random azar = new System.Random();
 
