@@ -28,9 +28,7 @@ public class GameBrain : MonoBehaviour {
 	public int randomNum;
 
 	private int i;
-	private int j;
 	private string elegidoNum;
-	private int guardaRandom;
 	public string[] cartas = new string[6];
 	public string[] buttonCards = new string[8];
 	public string[] cartasElegidas = new string[6];

@@ -37,8 +37,6 @@ public class RunnerControl : MonoBehaviour
 	private float distCovered;
 	private float fracJourney;
 	private float yDistance;
-	private float xDistance;
-	private string xPosition;
 	private int scoreLevel;
 	private GameObject newBase;
 	
