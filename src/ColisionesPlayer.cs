@@ -19,30 +19,30 @@ public class ColisionesPlayer : MonoBehaviour {
 	public virtual void OnTriggerEnter(Collider colObj) {
 		newChispas = Instantiate(chispas, transform.position, Quaternion.identity) as GameObject;
 		Destroy(newChispas , 2.0f);
-		string collisionObject = colObj.gameObject.tag;
+		string collisionTag = colObj.gameObject.tag;
 		// Tag bN maps to object ecN, state tN and step N for gameBrain. SendMessage needs a
 		// receiver with a method of that name.
-		if(collisionObject == "b1" ) {
+		if(collisionTag == "b1" ) {
 						ec1.SendMessage("Apaga", "t1" );
 						gameBrain.SendMessage("Paso", 1 );
 		}
-		if(collisionObject == "b2" ) {
+		if(collisionTag == "b2" ) {
 						ec2.SendMessage("Apaga", "t2" );
 						gameBrain.SendMessage("Paso", 2 );
 		}
-		if(collisionObject == "b3" ) {
+		if(collisionTag == "b3" ) {
 						ec3.SendMessage("Apaga", "t3" );
 						gameBrain.SendMessage("Paso", 3 );
 		}
-		if(collisionObject == "b4" ) {
+		if(collisionTag == "b4" ) {
 						ec4.SendMessage("Apaga", "t4" );
 						gameBrain.SendMessage("Paso", 4 );
 		}
-		if(collisionObject == "b5" ) {
+		if(collisionTag == "b5" ) {
 						ec5.SendMessage("Apaga", "t5" );
 						gameBrain.SendMessage("Paso", 5 );
 		}
-		if(collisionObject == "b6" ) {
+		if(collisionTag == "b6" ) {
 						ec6.SendMessage("Apaga", "t6" );
 						gameBrain.SendMessage("Paso", 6 );
 		}
