@@ -76,7 +76,7 @@ public class RunnerCollisions : MonoBehaviour
 		// Elemento Bomba.
 		if(colObj.gameObject.tag == "Bomba" || colObj.gameObject.tag == "Araknia"){
 			if(!over){
-				newChispas = (GameObject)Instantiate(chispas, colObj.transform.position + new Vector3(0,0,0), Quaternion.identity);
+				newChispas = (GameObject)Instantiate(chispas, colObj.transform.position, Quaternion.identity);
 				Destroy(newChispas, 2);
 				// While diamantes is 10 or more the power is treated as active, so hazards are
 				// destroyed without costing a life.
@@ -100,7 +100,7 @@ public class RunnerCollisions : MonoBehaviour
 		
 		// Elemento Spin.
 		if(colObj.gameObject.tag == "Spin" && !over){
-			newChispas = (GameObject)Instantiate(chispas, colObj.transform.position + new Vector3(0,0,0), Quaternion.identity);
+			newChispas = (GameObject)Instantiate(chispas, colObj.transform.position, Quaternion.identity);
 			Destroy(newChispas, 2);
 			if(diamantes<10){
 				GetComponent<AudioSource>().PlayOneShot(hitSound);
